@@ -14,7 +14,7 @@ namespace ASP {
         }
         
         protected override void SafariProcessBrowsers(bool ignoreApplicationBrowsers, NameValueCollection headers, HttpBrowserCapabilities browserCaps) {
-            if ((ignoreApplicationBrowsers == false)) {
+            if (!ignoreApplicationBrowsers) {
                 this.QtProcess(headers, browserCaps);
             }
         }
@@ -23,7 +23,7 @@ namespace ASP {
             IDictionary resultDictionary = browserCaps.Capabilities;
             string thisHeaderValue = browserCaps[string.Empty];
             RegexWorker worker = new RegexWorker(browserCaps);
-            if ((worker.ProcessRegex(thisHeaderValue, "Qt/(?\'version\'(?\'major\'\\d+)(\\.(?\'minor\'\\d+)?)\\w*)") == false)) {
+            if (!worker.ProcessRegex(thisHeaderValue, "Qt/(?'version'(?'major'\\d+)(\\.(?'minor'\\d+)?)\\w*)")) {
                 return false;
             }
             resultDictionary["browser"] = "Qt";
