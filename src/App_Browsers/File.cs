@@ -21,9 +21,8 @@ namespace ASP {
         
         private bool QtProcess(NameValueCollection headers, HttpBrowserCapabilities browserCaps) {
             IDictionary resultDictionary = browserCaps.Capabilities;
-            string thisHeaderValue = browserCaps[string.Empty];
             RegexWorker worker = new RegexWorker(browserCaps);
-            if (!worker.ProcessRegex(thisHeaderValue, "Qt/(?'version'(?'major'\\d+)(\\.(?'minor'\\d+)?)\\w*)")) {
+            if (!worker.ProcessRegex(browserCaps[string.Empty], "Qt/(?'version'(?'major'\\d+)(\\.(?'minor'\\d+)?)\\w*)")) {
                 return false;
             }
             resultDictionary["browser"] = "Qt";
