@@ -1,8 +1,6 @@
 namespace ASP {
     using System.Web;
-    using System.Web.Caching;
     using System.Collections;
-    using System.Collections.Generic;
     using System.Collections.Specialized;
     using System.Web.UI;
     using System.Web.Configuration;
